@@ -11,7 +11,8 @@ namespace QUADETOR
 {
     public static class clsTools
     {
-        public enum firma { CALRORIX, IXRONO, TORMEVIO = -1 };
+        public enum firma { CALRORIX, IXRONO, TORMEVIO = -1, SYBEVIKTR = 2 };
+        public enum BarkodTipi { Honeywell_Scanpal, Intermec };
 
         public static DataTable ToDataTable<T>(IList<T> data)
         {
@@ -49,7 +50,7 @@ namespace QUADETOR
 
         public static string Path
         {
-            get { return System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase); }
+            get { return System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath); }
         }
         public static string MyConnect
         {

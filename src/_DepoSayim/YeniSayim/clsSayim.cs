@@ -64,8 +64,8 @@ namespace QUADETOR._DepoSayim.YeniSayim
 
         public SerilotTipi UrunSeriLotTipi(string barkod)
         {
-            if (MyConnect.Ornekle.ExecuteScalar(clsTools.YouConnect, string.Format("SELECT SERI_LOT FROM LANRERO_{0}_MALZEME AS TM LEFT OUTER JOIN LANRERO_{0}_BARKOD AS BR ON TM.ID = BR.ITEM_ID WHERE TM.DURUMU = 0 AND BR.BARKOD = @BARKOD + '%'", clsTools.User.firmaBilgileri.FirmaKodu), System.Data.CommandType.Text
-                , new KomutArgumanlari_() { Parametre = barkod ?? "", ParametreAdi = "@BARKOD" }).ToBooleanR())
+            if (MyConnect.Ornekle.ExecuteScalar(clsTools.YouConnect, string.Format("SELECT SERI_LOT FROM LANRERO_{0}_MALZEME AS TM LEFT OUTER JOIN LANRERO_{0}_BARKOD AS BR ON TM.ID = BR.ITEM_ID WHERE TM.DURUMU = 0 AND BR.BARKOD LIKE @BARKOD + '%'", clsTools.User.firmaBilgileri.FirmaKodu), System.Data.CommandType.Text
+                , new KomutArgumanlari_() { Parametre = barkod ?? "", ParametreAdi = "@BARKOD" })._ToBooleanR())
                 return SerilotTipi.SeriLotlu;
             return SerilotTipi.SeriLotsuz;
         }
@@ -73,31 +73,31 @@ namespace QUADETOR._DepoSayim.YeniSayim
         public clsUrunSayimi UrunGetir(string barkod)
         {
             clsUrunSayimi uSayimi = null;
-            foreach (DataRow satir in MyConnect.Ornekle.ExecuteReader(clsTools.YouConnect, string.Format("SELECT TM.ID, TM.KALITE, TM.KODU, TEDARIKCI.ACIKLAMA, MENSEI.ACIKLAMA, SEKIL.ACIKLAMA, TM.YUZEY, TM.EN_ET, TM.CAP_KALINLIK, TM.LOGO_KODU, TM.ANABIRIM_ID, TM.ID FROM LANRERO_{0}_MALZEME AS TM LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS TEDARIKCI ON TM.TEDARIKCI_ID = TEDARIKCI.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS MENSEI ON TM.MENSEI_ID = MENSEI.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS SEKIL ON TM.SEKIL_ID = SEKIL.ID LEFT OUTER JOIN LANRERO_{0}_BARKOD AS BR ON TM.ID = BR.ITEM_ID WHERE TM.DURUMU = 0 AND BR.BARKOD = @BARKOD + '%'", clsTools.User.firmaBilgileri.FirmaKodu), System.Data.CommandType.Text
+            foreach (DataRow satir in MyConnect.Ornekle.ExecuteReader(clsTools.YouConnect, string.Format("SELECT TM.ID, TM.KALITE, TM.KODU, TEDARIKCI.ACIKLAMA, MENSEI.ACIKLAMA, SEKIL.ACIKLAMA, TM.YUZEY, TM.EN_ET, TM.CAP_KALINLIK, TM.LOGO_KODU, TM.ANABIRIM_ID, TM.ID FROM LANRERO_{0}_MALZEME AS TM LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS TEDARIKCI ON TM.TEDARIKCI_ID = TEDARIKCI.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS MENSEI ON TM.MENSEI_ID = MENSEI.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS SEKIL ON TM.SEKIL_ID = SEKIL.ID LEFT OUTER JOIN LANRERO_{0}_BARKOD AS BR ON TM.ID = BR.ITEM_ID WHERE TM.DURUMU = 0 AND BR.BARKOD LIKE @BARKOD + '%'", clsTools.User.firmaBilgileri.FirmaKodu), System.Data.CommandType.Text
                 , new KomutArgumanlari_() { Parametre = barkod ?? "", ParametreAdi = "@BARKOD" }).Rows)
             {
                 uSayimi = new clsUrunSayimi();
                 
-                uSayimi.ID = satir[0].ToIntegerR();
+                uSayimi.ID = satir[0]._ToIntegerR();
                 uSayimi.Kalite = satir[1].ToString();
                 uSayimi.TormevioKodu = satir[2].ToString();
                 uSayimi.Tedarikci = satir[3].ToString();
                 uSayimi.Mensei = satir[4].ToString();
                 uSayimi.Sekil = satir[5].ToString();
                 uSayimi.Yuzey = satir[6].ToString();
-                uSayimi.EnEt = satir[7].ToDoubleR();
-                uSayimi.CapKalinlik = satir[8].ToDoubleR();
+                uSayimi.EnEt = satir[7]._ToDoubleR();
+                uSayimi.CapKalinlik = satir[8]._ToDoubleR();
                 uSayimi.FaturaKodu = satir[9].ToString();
                 
-                uSayimi.BirimID = satir[10].ToIntegerR();
-                uSayimi.ItemID = satir[11].ToIntegerR();
+                uSayimi.BirimID = satir[10]._ToIntegerR();
+                uSayimi.ItemID = satir[11]._ToIntegerR();
             }
             return uSayimi;
         }
 
         public int UrunIDGetir(string barkod)
         {            
-            return MyConnect.Ornekle.ExecuteScalar_Int(clsTools.YouConnect, string.Format("SELECT TM.ID FROM LANRERO_{0}_MALZEME AS TM LEFT OUTER JOIN LANRERO_{0}_BARKOD AS BR ON TM.ID = BR.ITEM_ID WHERE TM.DURUMU = 0 AND BR.BARKOD = @BARKOD + '%'", clsTools.User.firmaBilgileri.FirmaKodu), System.Data.CommandType.Text, 60
+            return MyConnect.Ornekle.ExecuteScalar_Int(clsTools.YouConnect, string.Format("SELECT TM.ID FROM LANRERO_{0}_MALZEME AS TM LEFT OUTER JOIN LANRERO_{0}_BARKOD AS BR ON TM.ID = BR.ITEM_ID WHERE TM.DURUMU = 0 AND BR.BARKOD LIKE @BARKOD + '%'", clsTools.User.firmaBilgileri.FirmaKodu), System.Data.CommandType.Text, 60
                 , new KomutArgumanlari_() { Parametre = barkod ?? "", ParametreAdi = "@BARKOD" });
         }
 
@@ -108,19 +108,19 @@ namespace QUADETOR._DepoSayim.YeniSayim
             {
                 uSayimi = new clsUrunSayimi();
 
-                uSayimi.ID = satir[0].ToIntegerR();
+                uSayimi.ID = satir[0]._ToIntegerR();
                 uSayimi.Kalite = satir[1].ToString();
                 uSayimi.TormevioKodu = satir[2].ToString();
                 uSayimi.Tedarikci = satir[3].ToString();
                 uSayimi.Mensei = satir[4].ToString();
                 uSayimi.Sekil = satir[5].ToString();
                 uSayimi.Yuzey = satir[6].ToString();
-                uSayimi.EnEt = satir[7].ToDoubleR();
-                uSayimi.CapKalinlik = satir[8].ToDoubleR();
+                uSayimi.EnEt = satir[7]._ToDoubleR();
+                uSayimi.CapKalinlik = satir[8]._ToDoubleR();
                 uSayimi.FaturaKodu = satir[9].ToString();
 
-                uSayimi.BirimID = satir[10].ToIntegerR();
-                uSayimi.ItemID = satir[11].ToIntegerR();
+                uSayimi.BirimID = satir[10]._ToIntegerR();
+                uSayimi.ItemID = satir[11]._ToIntegerR();
                 uSayimi.LotNo = "";
             }
             return uSayimi;
@@ -131,23 +131,23 @@ namespace QUADETOR._DepoSayim.YeniSayim
             DataTable LotDetay = MyConnect.Ornekle.ExecuteReader(clsTools.YouConnect, string.Format("SELECT ITEM_ID, LOT_NO FROM LANRERO_{0}_SERILOT WHERE LOT_NO LIKE @BARKOD + '%'", clsTools.User.firmaBilgileri.FirmaKodu), System.Data.CommandType.Text
                 , new KomutArgumanlari_() { Parametre = barkod ?? "", ParametreAdi = "@BARKOD" });
             clsUrunSayimi uSayimi = null;
-            foreach (DataRow satir in MyConnect.Ornekle.ExecuteReader(clsTools.YouConnect, string.Format("SELECT TM.ID, TM.KALITE, TM.KODU, TEDARIKCI.ACIKLAMA, MENSEI.ACIKLAMA, SEKIL.ACIKLAMA, TM.YUZEY, TM.EN_ET, TM.CAP_KALINLIK, TM.LOGO_KODU, TM.ANABIRIM_ID, TM.ID FROM LANRERO_{0}_MALZEME AS TM LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS TEDARIKCI ON TM.TEDARIKCI_ID = TEDARIKCI.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS MENSEI ON TM.MENSEI_ID = MENSEI.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS SEKIL ON TM.SEKIL_ID = SEKIL.ID LEFT OUTER JOIN LANRERO_{0}_BARKOD AS BR ON TM.ID = BR.ITEM_ID WHERE TM.ID = {1}", clsTools.User.firmaBilgileri.FirmaKodu, LotDetay.Rows[0][0].ToIntegerR())).Rows)
+            foreach (DataRow satir in MyConnect.Ornekle.ExecuteReader(clsTools.YouConnect, string.Format("SELECT TM.ID, TM.KALITE, TM.KODU, TEDARIKCI.ACIKLAMA, MENSEI.ACIKLAMA, SEKIL.ACIKLAMA, TM.YUZEY, TM.EN_ET, TM.CAP_KALINLIK, TM.LOGO_KODU, TM.ANABIRIM_ID, TM.ID FROM LANRERO_{0}_MALZEME AS TM LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS TEDARIKCI ON TM.TEDARIKCI_ID = TEDARIKCI.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS MENSEI ON TM.MENSEI_ID = MENSEI.ID LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS SEKIL ON TM.SEKIL_ID = SEKIL.ID LEFT OUTER JOIN LANRERO_{0}_BARKOD AS BR ON TM.ID = BR.ITEM_ID WHERE TM.ID = {1}", clsTools.User.firmaBilgileri.FirmaKodu, LotDetay.Rows[0][0]._ToIntegerR())).Rows)
             {
                 uSayimi = new clsUrunSayimi();
 
-                uSayimi.ID = satir[0].ToIntegerR();
+                uSayimi.ID = satir[0]._ToIntegerR();
                 uSayimi.Kalite = satir[1].ToString();
                 uSayimi.TormevioKodu = satir[2].ToString();
                 uSayimi.Tedarikci = satir[3].ToString();
                 uSayimi.Mensei = satir[4].ToString();
                 uSayimi.Sekil = satir[5].ToString();
                 uSayimi.Yuzey = satir[6].ToString();
-                uSayimi.EnEt = satir[7].ToDoubleR();
-                uSayimi.CapKalinlik = satir[8].ToDoubleR();
+                uSayimi.EnEt = satir[7]._ToDoubleR();
+                uSayimi.CapKalinlik = satir[8]._ToDoubleR();
                 uSayimi.FaturaKodu = satir[9].ToString();
 
-                uSayimi.BirimID = satir[10].ToIntegerR();
-                uSayimi.ItemID = satir[11].ToIntegerR();
+                uSayimi.BirimID = satir[10]._ToIntegerR();
+                uSayimi.ItemID = satir[11]._ToIntegerR();
                 uSayimi.LotNo = LotDetay.Rows[0][1].ToString();
             }
             return uSayimi;
@@ -202,13 +202,13 @@ namespace QUADETOR._DepoSayim.YeniSayim
 
         public double UrunMiktari(int baslikID, int birimID)
         {
-            return MyConnect.Ornekle.ExecuteScalar(clsTools.YouConnect, string.Format("SELECT SUM(SAYILAN_M) FROM LANRERO_{0}_DEPOSAYIMS WHERE BASLIK_ID = {1} AND BIRIM_ID = {2} AND KULLANICI_ID = {3}", clsTools.User.firmaBilgileri.FirmaKodu, baslikID, birimID, clsTools.User.ID)).ToDoubleR();
+            return MyConnect.Ornekle.ExecuteScalar(clsTools.YouConnect, string.Format("SELECT SUM(SAYILAN_M) FROM LANRERO_{0}_DEPOSAYIMS WHERE BASLIK_ID = {1} AND BIRIM_ID = {2} AND KULLANICI_ID = {3}", clsTools.User.firmaBilgileri.FirmaKodu, baslikID, birimID, clsTools.User.ID))._ToDoubleR();
         }
 
         public double UrunLotSayimMiktari(int baslikID, int birimID, string lotNo)
         {
             return MyConnect.Ornekle.ExecuteScalar(clsTools.YouConnect, string.Format("SELECT SUM(SAYILAN_M) FROM LANRERO_{0}_DEPOSAYIMS AS FB LEFT OUTER JOIN LANRERO_{0}_SERILOT_SAYIMI AS SS ON FB.ID = SS.SAYIM_SATIR_ID WHERE BASLIK_ID = {1} AND BIRIM_ID = {2} AND KULLANICI_ID = {3} AND SS.LOTNO LIKE @LOTNO + '%'", clsTools.User.firmaBilgileri.FirmaKodu, baslikID, birimID, clsTools.User.ID), System.Data.CommandType.Text
-                , new KomutArgumanlari_() { Parametre = lotNo ?? "", ParametreAdi = "@LOTNO" }).ToDoubleR();
+                , new KomutArgumanlari_() { Parametre = lotNo ?? "", ParametreAdi = "@LOTNO" })._ToDoubleR();
         }
 
         public DataTable UrunLotDepo(int urunID,string lotNo)
@@ -229,7 +229,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
                 Veri.Columns[3].ReadOnly = false;
                 for (int i = 0; i < Veri.Rows.Count; i++)
                 {
-                    Veri.Rows[i][3] = clsTools.SayiyiSaate(Veri.Rows[i][3].ToIntegerR());
+                    Veri.Rows[i][3] = clsTools.SayiyiSaate(Veri.Rows[i][3]._ToIntegerR());
                 }
 
                 return Veri;
@@ -237,7 +237,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
 
         internal bool SayimKapalimi(int ID)
         {
-            return MyConnect.Ornekle.ExecuteScalar(clsTools.YouConnect, String.Format("SELECT DURUM FROM LANRERO_{1}_DEPOSAYIMB WHERE ID = {0}", ID, clsTools.User.firmaBilgileri.FirmaKodu)).ToBooleanR();
+            return MyConnect.Ornekle.ExecuteScalar(clsTools.YouConnect, String.Format("SELECT DURUM FROM LANRERO_{1}_DEPOSAYIMB WHERE ID = {0}", ID, clsTools.User.firmaBilgileri.FirmaKodu))._ToBooleanR();
         }
 
         internal List<clsKategori> SekilListe(int sayimID)
@@ -246,7 +246,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
             List<clsKategori> liste = new List<clsKategori>();
             foreach (DataRow satir in MyConnect.Ornekle.ExecuteReader(clsTools.YouConnect,sql).Rows)
             {
-                liste.Add(new clsKategori() { ID = satir[0].ToIntegerR(), Aciklama = satir[1].ToString() });
+                liste.Add(new clsKategori() { ID = satir[0]._ToIntegerR(), Aciklama = satir[1].ToString() });
             }
 
             return liste;
@@ -257,7 +257,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
             List<clsKategori> liste = new List<clsKategori>();
             foreach (DataRow satir in MyConnect.Ornekle.ExecuteReader(clsTools.YouConnect, string.Format("SELECT DISTINCT KT.ID, KT.ACIKLAMA FROM LANRERO_{0}_SAYILACAK_GRUPLAR AS SG LEFT OUTER JOIN LANRERO_{0}_MALZEME AS TM ON SG.UST_GRUP_ID = TM.UST_GRUP LEFT OUTER JOIN LANRERO_{0}_KATEGORI AS KT ON TM.KALITE = KT.ACIKLAMA WHERE SG.SAYIM_ID = {1} AND KT.TUR = 0 AND KT.UST_ID = {2}",clsTools.User.firmaBilgileri.FirmaKodu,sayimID,ustID)).Rows)
             {
-                liste.Add(new clsKategori() { ID = satir[0].ToIntegerR(), Aciklama = satir[1].ToString() });
+                liste.Add(new clsKategori() { ID = satir[0]._ToIntegerR(), Aciklama = satir[1].ToString() });
             }
 
             return liste;

@@ -41,7 +41,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
             set { _kalite = value; }
         }
 
-        public string RomsisKodu
+        public string TormevioKodu
         {
             get { return _romsisKodu; }
             set { _romsisKodu = value; }

@@ -118,7 +118,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
             this.label6.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline);
             this.label6.Location = new System.Drawing.Point(125, 157);
             this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(110, 14);
+            this.label6.Size = new System.Drawing.Size(110, 16);
             this.label6.Text = "MİKTAR";
             this.label6.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 

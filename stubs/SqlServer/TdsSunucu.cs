@@ -56,9 +56,9 @@ namespace SqlServerStandIn
                     {
                         if (tip == 0x10)
                         {
-                            int istenen = BitConverter.ToInt32(mesaj, 8);
-                            Gonder(akim, Giris(istenen >= 512 && istenen <= 32767 ? istenen : paketBoyu), paketBoyu);
-                            paketBoyu = istenen >= 512 && istenen <= 32767 ? istenen : paketBoyu;
+                            int istenen = BitConverter.ToInt32(mesaj, 8), yeniBoy = istenen >= 512 && istenen <= 32767 ? istenen : paketBoyu;
+                            Gonder(akim, Giris(yeniBoy), paketBoyu);
+                            paketBoyu = yeniBoy;
                             continue;
                         }
                         byte[] cevap;

@@ -24,7 +24,9 @@ namespace QUADETOR
             if (backgroundBmp == null)
                 backgroundBmp = (Bitmap)QUADETOR.Properties.Resources.ResourceManager.GetObject("AraYuz");
             e.Graphics.DrawImage(backgroundBmp, 0, 0);
-            e.Graphics.DrawString(_msg+_nkt, font, new SolidBrush(Color.Red), 75, 75);
+            using (SolidBrush firca = new SolidBrush(Color.Red))
+                e.Graphics.DrawString(_msg+_nkt, font, firca, 75, 75);
+            font.Dispose();
         }
 
         protected override void OnPaintBackground(PaintEventArgs e)
@@ -39,9 +41,13 @@ namespace QUADETOR
             Update();
             Refresh();
 
-            Graphics g = CreateGraphics();
-            g.DrawRectangle(new Pen(Color.Black), new Rectangle(65, 95,barwidth, 12));
-            g.FillRectangle(new SolidBrush(Color.Black), new Rectangle(65, 95,(barwidth * percentage) / 100, 12));
+            using (Graphics g = CreateGraphics())
+            using (Pen kalem = new Pen(Color.Black))
+            using (SolidBrush firca = new SolidBrush(Color.Black))
+            {
+                g.DrawRectangle(kalem, new Rectangle(65, 95,barwidth, 12));
+                g.FillRectangle(firca, new Rectangle(65, 95,(barwidth * percentage) / 100, 12));
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -43,8 +43,8 @@ namespace QUADETOR
                 System.IO.File.Delete(clsTools.Path + @"\data\LANRERO.sdf");
 
             //SDF dosyasını oluşturuyoruz
-            SqlCeEngine sqlDB = new SqlCeEngine(clsTools.MyConnect);
-            sqlDB.CreateDatabase();
+            using (SqlCeEngine sqlDB = new SqlCeEngine(clsTools.MyConnect))
+                sqlDB.CreateDatabase();
 
             return TablolariOlustur();
         }
@@ -70,7 +70,7 @@ namespace QUADETOR
         //alanları Select eder
         public DataTable tabloKontrol()
         {
-            return MyConnect.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT tb.name, cl.name FROM SYS.tables as tb left outer join sys.columns as cl on tb.object_id = cl.object_id order by 1,2");
+            return MyConnect.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT TABLE_NAME, COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS order by 1,2");
         }
     }
 }

@@ -45,7 +45,7 @@ namespace QUADETOR
             // Kapatnadan Önce Gönderilemeyen Veri Kalmasın.
             try
             {
-                if (!sp.IsOpen)
+                if (sp.IsOpen)
                     sp.Close();
             }
             catch (Exception ex)
@@ -78,8 +78,8 @@ namespace QUADETOR
 
 
 
-                teslim_alan = dr[5].ToString();
-                gonderen = dr[6].ToString();
+                teslim_alan = dr[6].ToString();
+                gonderen = dr[5].ToString();
                 yazi += "URUN ADI                          ADET   BIRIM \n";
                 yazi += "-------------------------------- ------ -------\n";
             }
@@ -168,8 +168,8 @@ namespace QUADETOR
                     dr[0].ToString().PadRight(30, ' ').Substring(0, 21),
                     dr[1]._ToString().PadRight(10, ' ').Substring(0, 6),
                     dr[2]._ToString().PadRight(10, ' ').Substring(0, 6),
-                    dr[3]._ToDoubleR().ToString("n").PadRight(10, ' ').Substring(0, 6),
-                    dr[4]._ToDoubleR().ToString("n").PadRight(10, ' ').Substring(0, 6)
+                    dr[3]._ToDoubleR().ToString("n").PadRight(6, ' '),
+                    dr[4]._ToDoubleR().ToString("n").PadRight(6, ' ')
                     );
             }
             yazi += "-----------------------------------------------\n";

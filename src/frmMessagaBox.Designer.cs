@@ -26,7 +26,7 @@ namespace QUADETOR
             if (gelen == gelisTipi.Hata)
             {
                 pictureBox1.Image = Properties.Resources.icn64_Error;
-                System.Media.SystemSounds.Exclamation.Play();
+                System.Media.SystemSounds.Hand.Play();
                 txtMsj.Text = gelenMsj;
                 this.btnEvet.Visible = this.btnHayir.Visible = false;
             }
@@ -35,7 +35,7 @@ namespace QUADETOR
             else if (gelen == gelisTipi.Uyari)
             {
                 pictureBox1.Image = Properties.Resources.icn64_Warning;
-                System.Media.SystemSounds.Hand.Play();
+                System.Media.SystemSounds.Exclamation.Play();
                 txtMsj.Text = gelenMsj;
                 this.btnEvet.Visible = this.btnHayir.Visible = false;
             }

@@ -50,7 +50,6 @@ clsHoneywell_S60
         {
             try
             {
-                okuyucu = new DecodeComponent();
                 okuyucu.DecodeMode = DecodeComponent.DecodeModes.AimLedOnEndScanOnTimeLimit;
                 okuyucu.ScanKey = DecodeComponent.ScanKeys.Green;
                 okuyucu.ScanKeyOperation = DecodeComponent.ScanKeyOptions.Cancel;

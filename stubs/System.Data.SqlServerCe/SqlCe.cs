@@ -13,7 +13,7 @@ namespace System.Data.SqlServerCe
         public SqlCeException(string message) : base(message) { }
     }
 
-    public sealed class SqlCeEngine
+    public sealed class SqlCeEngine : IDisposable
     {
         readonly string baglanti;
 
@@ -28,6 +28,10 @@ namespace System.Data.SqlServerCe
             if (File.Exists(dosya))
                 throw new SqlCeException("The database file already exists: " + dosya);
             SqliteConnection.CreateFile(dosya);
+        }
+
+        public void Dispose()
+        {
         }
     }
 

@@ -2,7 +2,9 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using HSM.Embedded.Decoding;
 using QUADETOR._DepoSayim;
 using QUADETOR._DepoSayim.YeniSayim;
 using QUADETOR._DepoSayim.YeniSayim.TanimsizSayim;
@@ -107,6 +109,9 @@ namespace QUADETOR.Tests
                 f => { Assert.IsType<frmOkutulanLotluUrun>(f); Assert.Equal("", Al<TextBox>(f, "txtLotNo").Text); Tikla(f, "btnKapat"); },
                 Ara("8690001000028"),
                 f => { Assert.IsType<frmOkutulanUrun>(f); Tikla(f, "btnKapat"); },
+                f => f.GetType().GetMethod("decodeComponent1_DecodeEvent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null,
+                    new DecodeAssembly.DecodeEventArgs(DecodeAssembly.ResultCodes.SCAN_TIMEOUT, "") { DecodeException = new DecodeAssembly.DecodeException(DecodeAssembly.ResultCodes.SCAN_TIMEOUT, "") } }),
+                Mesaj("Scan Timeout Exceeded"),
                 f => Tikla(f, "miKapat"));
         }
 
@@ -134,9 +139,43 @@ namespace QUADETOR.Tests
                 Assert.Equal("0", Al<Label>(f, "lblToplamSayim").Text);
                 Tikla(f, "btnKaydet");
             });
+            Calistir(() => new frmOkutulanLotluUrun { UrunSecim = true, UrunID = 1, _SayimID = 1 }.ShowDialog(), f =>
+            {
+                Yaz(f, "txtLotNo", "LOT0002");
+                Yaz(f, "txtMiktar", "10");
+                Tikla(f, "btnKaydet");
+            });
+            Calistir(() => new frmOkutulanLotluUrun { OkutulanBarkod = "LOT0001", _LotNumarasindanGeliyor = true, _SayimID = 1 }.ShowDialog(), f =>
+            {
+                Cagir(f, "txtLotNo_LostFocus");
+                Assert.Equal("77", Al<Label>(f, "lblToplamSayim").Text);
+                Tikla(f, "btnKapat");
+            });
 
             DataTable kayit = Sorgu("SELECT S.SAYILAN_M, L.MIKTAR, L.BOY FROM LANRERO_001_DEPOSAYIMS AS S JOIN LANRERO_001_SERILOT_SAYIMI AS L ON L.SAYIM_SATIR_ID = S.ID WHERE S.BASLIK_ID = 1 AND S.BIRIM_ID = 11 AND S.KULLANICI_ID = 1 AND L.LOTNO = 'LOT0001'");
-            Assert.Equal(new object[] { 77d, 77d, 5000d }, kayit.Rows.Cast<DataRow>().Single().ItemArray);
+            Assert.Equal(new object[] { 87d, 77d, 5000d }, kayit.Rows.Cast<DataRow>().Single().ItemArray);
+        }
+
+        [Fact]
+        public void LotluSayim_FirmaFormuluSekilVeYuzeyeGoreKiloVerir()
+        {
+            clsTools.SecilenFirma = clsTools.firma.SYBEVIKTR;
+            Func<string, Action<Form>> say = lot => f => { Yaz(f, "txtLotNo", lot); Yaz(f, "txtBoy", "5000"); Tikla(f, "btnKaydet"); };
+            try
+            {
+                Sorgu("UPDATE LANRERO_001_MALZEME SET YUZEY = 'DÖVME' WHERE ID = 1");
+                Calistir(() => new frmOkutulanLotluUrun { UrunSecim = true, UrunID = 1, _SayimID = 2 }.ShowDialog(), say("DOVME"));
+                Sorgu("UPDATE LANRERO_001_KATEGORI SET ACIKLAMA = 'TEL' WHERE ID = 1");
+                Calistir(() => new frmOkutulanLotluUrun { UrunSecim = true, UrunID = 1, _SayimID = 2 }.ShowDialog(), say("TEL"));
+            }
+            finally
+            {
+                Sorgu("UPDATE LANRERO_001_MALZEME SET YUZEY = 'HADDE' WHERE ID = 1; UPDATE LANRERO_001_KATEGORI SET ACIKLAMA = 'YUVARLAK' WHERE ID = 1");
+            }
+
+            DataTable kayit = Sorgu("SELECT L.LOTNO, L.MIKTAR FROM LANRERO_001_DEPOSAYIMS AS S JOIN LANRERO_001_SERILOT_SAYIMI AS L ON L.SAYIM_SATIR_ID = S.ID WHERE S.BASLIK_ID = 2 ORDER BY L.LOTNO");
+            Assert.Equal(new[] { "DOVME", "TEL" }, kayit.Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.All(kayit.Rows.Cast<DataRow>(), r => Assert.Equal(77, (double)r[1], 6));
         }
 
         [Fact]

@@ -93,9 +93,9 @@ namespace QUADETOR._DepoSayim.YeniSayim
             return kilo * 1000 / ((kalinlik * 0.008) * ((2 * en) - kalinlik));
         }
 
-        double formul10(double cap, double kilo)
+        double formul10(double cap, double boy)// kg
         {
-            return Math.Pow(cap, 2) * 0.00616 / kilo;
+            return Math.Pow(cap, 2) * 0.00616 * boy / 1000;
         }
         double formul10Boy(double cap, double kilo)//metre
         {
@@ -119,7 +119,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
                 else if (skl == "YUVARLAK" && yzy == "DÖVME")
                     tmp = formul2(cap_kalinlik, _boy);
                 else if (skl == "TEL" && yzy == "SOĞUK")
-                    tmp = formul10(cap_kalinlik, kilo);
+                    tmp = formul10(cap_kalinlik, _boy);
                 else if ((skl == "LAMA" && yzy == "HADDE") ||
                           (skl == "KARE" && yzy == "HADDE") ||
                           (skl == "RULO" && yzy == "HADDE"))
@@ -154,7 +154,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
                 if (skl == "YUVARLAK")
                     tmp = formul1(cap_kalinlik, _boy);
                 else if (skl == "TEL")
-                    tmp = formul10(cap_kalinlik, kilo);
+                    tmp = formul10(cap_kalinlik, _boy);
                 else if (skl == "LAMA" || skl == "RULO")
                     tmp = formul3(cap_kalinlik, en_et, _boy);
                 else if (skl == "KARE")
@@ -168,6 +168,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
                 else if (skl == "KÖŞEBENT")
                     tmp = formul9(cap_kalinlik, en_et, _boy);
             }
+            if (tmp == 0)// firmaya göre formül bulunamadıysa
             if ((skl == "YUVARLAK" && yzy == "HADDE") ||
                     (skl == "YUVARLAK" && yzy == "K.SOYMA") ||
                    (skl == "YUVARLAK" && yzy == "TORNALI") ||

@@ -207,7 +207,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
 
         public double UrunLotSayimMiktari(int baslikID, int birimID, string lotNo)
         {
-            return MyConnect.Ornekle.ExecuteScalar(clsTools.YouConnect, string.Format("SELECT SUM(SAYILAN_M) FROM LANRERO_{0}_DEPOSAYIMS AS FB LEFT OUTER JOIN LANRERO_{0}_SERILOT_SAYIMI AS SS ON FB.ID = SS.SAYIM_SATIR_ID WHERE BASLIK_ID = {1} AND BIRIM_ID = {2} AND KULLANICI_ID = {3} AND SS.LOTNO LIKE @LOTNO + '%'", clsTools.User.firmaBilgileri.FirmaKodu, baslikID, birimID, clsTools.User.ID), System.Data.CommandType.Text
+            return MyConnect.Ornekle.ExecuteScalar(clsTools.YouConnect, string.Format("SELECT SUM(SS.MIKTAR) FROM LANRERO_{0}_DEPOSAYIMS AS FB LEFT OUTER JOIN LANRERO_{0}_SERILOT_SAYIMI AS SS ON FB.ID = SS.SAYIM_SATIR_ID WHERE BASLIK_ID = {1} AND BIRIM_ID = {2} AND KULLANICI_ID = {3} AND SS.LOTNO LIKE @LOTNO + '%'", clsTools.User.firmaBilgileri.FirmaKodu, baslikID, birimID, clsTools.User.ID), System.Data.CommandType.Text
                 , new KomutArgumanlari_() { Parametre = lotNo ?? "", ParametreAdi = "@LOTNO" })._ToDoubleR();
         }
 

@@ -59,20 +59,20 @@ namespace QUADETOR._DepoSayim.YeniSayim
                         case DecodeAssembly.ResultCodes.ScanTimeoutExceeded:
                             {
                                 Barkod.Play(HSM.Embedded.Hardware.Sound.SoundTypes.Laser);
-                                new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, "Scan Timeout Exceeded");
+                                new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, "Scan Timeout Exceeded").ShowDialog();
                                 break;
                             }
                         default:
                             {
                                 Barkod.Play(HSM.Embedded.Hardware.Sound.SoundTypes.Laser);
-                                new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, e.DecodeException.Message);
+                                new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, e.DecodeException.Message).ShowDialog();
                                 break;
                             }
                     }
                 }
                 else
                 {
-                    new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, e.Exception.Message);
+                    new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, e.Exception.Message).ShowDialog();
                 }
             }
             catch (Exception ex)
@@ -116,12 +116,14 @@ namespace QUADETOR._DepoSayim.YeniSayim
                                 frmyeni.OkutulanBarkod = p;
                                 frmyeni._SayimID = _SayimID;
                                 frmyeni.ShowDialog();
+                                frmyeni.Dispose();
                                 break;
                             case clsSayim.SerilotTipi.SeriLotsuz:
                                 frmOkutulanUrun frmYeni2 = new frmOkutulanUrun();
                                 frmYeni2.OkutulanBarkod = p;
                                 frmYeni2._SayimID = _SayimID;
                                 frmYeni2.ShowDialog();
+                                frmYeni2.Dispose();
                                 break;
                         }
                     }
@@ -137,6 +139,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
                         frmyeni._LotNumarasindanGeliyor = true;
                         frmyeni._SayimID = _SayimID;
                         frmyeni.ShowDialog();
+                        frmyeni.Dispose();
                     }
                     else
                         new frmMessagaBox(frmMessagaBox.gelisTipi.Uyari, "Okutulan ürün sayım listesi içinde yer almıyor.").ShowDialog();

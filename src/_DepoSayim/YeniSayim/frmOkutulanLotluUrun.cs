@@ -263,16 +263,16 @@ namespace QUADETOR._DepoSayim.YeniSayim
                             break;
                         case HSM.Embedded.Decoding.DecodeAssembly.ResultCodes.SCAN_TIMEOUT:
                             Barkod.Play(HSM.Embedded.Hardware.Sound.SoundTypes.ERROR);
-                            new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, "Scan Timeout Exceeded");
+                            new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, "Scan Timeout Exceeded").ShowDialog();
                             break;
                         default:
                             Barkod.Play(HSM.Embedded.Hardware.Sound.SoundTypes.ERROR);
-                            new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, e.DecodeException.Message);
+                            new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, e.DecodeException.Message).ShowDialog();
                             break;
                     }
                 }
                 else
-                    new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, e.Exception.Message);
+                    new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, e.Exception.Message).ShowDialog();
             }
             catch (Exception hata)
             {
@@ -418,6 +418,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
             DateTime simdi = DateTime.Now;
             do
             {
+                simdi = DateTime.Now;
                 lot = clsTools.SecilenFirma == clsTools.firma.SYBEVIKTR ? rand.Next(1, 999999).ToString().PadLeft(6, '0') : simdi.ToString("yyyyMMddssfffffff00");
             } while (MyConnect.Ornekle.ExecuteScalar_Int(QUADETOR.clsTools.YouConnect, string.Format("SELECT COUNT(ID) from LANRERO_{0}_SERILOT WHERE LOT_NO = '{1}'", clsTools.User.firmaBilgileri.FirmaKodu, lot), CommandType.Text, 60) > 0);
 

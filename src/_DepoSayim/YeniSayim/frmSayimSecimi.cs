@@ -21,7 +21,8 @@ namespace QUADETOR._DepoSayim.YeniSayim
 
         private void btnBarkodOkut_Click(object sender, EventArgs e)
         {
-            new frmBarkodOkut(_SayimID).ShowDialog();
+            using (frmBarkodOkut frm = new frmBarkodOkut(_SayimID))
+                frm.ShowDialog();
         }
 
         private void btnUrunSec_Click(object sender, EventArgs e)

@@ -1,107 +1,81 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-
+using System.Drawing;
+using QUADETOR.OrtakClasslar;
 namespace QUADETOR
 {
-    partial class frmMessagaBox
+    public partial class frmMessagaBox : Form
     {
-        private System.Windows.Forms.PictureBox pictureBox1;
-        private System.Windows.Forms.Button btnEvet;
-        private System.Windows.Forms.Button btnTamam;
-        private System.Windows.Forms.Button btnHayir;
-        private System.Windows.Forms.TextBox txtMsj;
-        private System.ComponentModel.IContainer components = null;
-        protected override void Dispose(bool disposing)
+        public enum gelisTipi
         {
-            if (disposing && (components != null))
+            Hata, Uyari, Uyari_YES_NO, Soru_YES_NO, Soru_YES_CN_NO, Bilgilendirme
+        }
+
+        gelisTipi gelen;
+        string gelenMsj;
+        public frmMessagaBox(gelisTipi gelisi, string mesaj)
+        {
+            InitializeComponent();
+            gelen = gelisi;
+            gelenMsj = mesaj.Replace("\n", "\r\n");
+        }
+
+        private void frmMessagaBox_Load(object sender, EventArgs e)
+        {
+            #region "Hata"
+            if (gelen == gelisTipi.Hata)
             {
-                components.Dispose();
+                pictureBox1.Image = Properties.Resources.icn64_Error;
+                System.Media.SystemSounds.Hand.Play();
+                txtMsj.Text = gelenMsj;
+                this.btnEvet.Visible = this.btnHayir.Visible = false;
             }
-            base.Dispose(disposing);
+            #endregion
+            #region "Uyari"
+            else if (gelen == gelisTipi.Uyari)
+            {
+                pictureBox1.Image = Properties.Resources.icn64_Warning;
+                System.Media.SystemSounds.Exclamation.Play();
+                txtMsj.Text = gelenMsj;
+                this.btnEvet.Visible = this.btnHayir.Visible = false;
+            }
+            #endregion
+            #region "Uyari_YES_NO"
+            else if (gelen == gelisTipi.Uyari_YES_NO)
+            {
+                pictureBox1.Image = Properties.Resources.icn64_Warning;
+                System.Media.SystemSounds.Question.Play();
+                txtMsj.Text = gelenMsj;
+                this.btnTamam.Visible = false;
+            }
+            #endregion
+            #region "Soru_YES_NO"
+            else if (gelen == gelisTipi.Soru_YES_NO)
+            {
+                pictureBox1.Image = Properties.Resources.icn64_Question;
+                System.Media.SystemSounds.Question.Play();
+                txtMsj.Text = gelenMsj;
+                this.btnTamam.Visible = false;
+            }
+            #endregion
+            #region "Soru_YES_CN_NO"
+            else if (gelen == gelisTipi.Soru_YES_CN_NO)
+            {
+                pictureBox1.Image = Properties.Resources.icn64_Question;
+                System.Media.SystemSounds.Question.Play();
+                txtMsj.Text = gelenMsj;
+                this.btnTamam.Text = "KONTROL";
+            }
+            #endregion
+            #region "Bilgilendirme"
+            else if (gelen == gelisTipi.Bilgilendirme)
+            {
+                pictureBox1.Image = Properties.Resources.icn64_Info;
+                System.Media.SystemSounds.Asterisk.Play();
+                txtMsj.Text = gelenMsj;
+                this.btnEvet.Visible = this.btnHayir.Visible = false; 
+            }
+            #endregion
         }
-
-        #region Windows Form Tasarımcısı tarafından oluşturulan kod
-        /// <summary>
-        /// Tasarımcı desteği için gerekli metot - bu metodun 
-        /// içeriğini kod düzenleyici ile değiştirmeyin.
-        /// </summary>
-        private void InitializeComponent()
-        {
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.btnEvet = new System.Windows.Forms.Button();
-            this.btnTamam = new System.Windows.Forms.Button();
-            this.btnHayir = new System.Windows.Forms.Button();
-            this.txtMsj = new System.Windows.Forms.TextBox();
-            this.SuspendLayout();
-            //
-            // pictureBox1
-            //
-            this.pictureBox1.Location = new System.Drawing.Point(70, 3);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(100, 88);
-            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            //
-            // btnEvet
-            //
-            this.btnEvet.DialogResult = System.Windows.Forms.DialogResult.Yes;
-            this.btnEvet.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
-            this.btnEvet.Location = new System.Drawing.Point(6, 168);
-            this.btnEvet.Name = "btnEvet";
-            this.btnEvet.Size = new System.Drawing.Size(72, 34);
-            this.btnEvet.TabIndex = 2;
-            this.btnEvet.Text = "EVET";
-            //
-            // btnTamam
-            //
-            this.btnTamam.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnTamam.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
-            this.btnTamam.Location = new System.Drawing.Point(84, 168);
-            this.btnTamam.Name = "btnTamam";
-            this.btnTamam.Size = new System.Drawing.Size(72, 34);
-            this.btnTamam.TabIndex = 2;
-            this.btnTamam.Text = "TAMAM";
-            //
-            // btnHayir
-            //
-            this.btnHayir.DialogResult = System.Windows.Forms.DialogResult.No;
-            this.btnHayir.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
-            this.btnHayir.Location = new System.Drawing.Point(162, 168);
-            this.btnHayir.Name = "btnHayir";
-            this.btnHayir.Size = new System.Drawing.Size(72, 34);
-            this.btnHayir.TabIndex = 2;
-            this.btnHayir.Text = "HAYIR";
-            //
-            // txtMsj
-            //
-            this.txtMsj.BackColor = System.Drawing.SystemColors.Info;
-            this.txtMsj.Location = new System.Drawing.Point(3, 97);
-            this.txtMsj.Multiline = true;
-            this.txtMsj.Name = "txtMsj";
-            this.txtMsj.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.txtMsj.Size = new System.Drawing.Size(234, 65);
-            this.txtMsj.TabIndex = 4;
-            this.txtMsj.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            //
-            // frmMessagaBox
-            //
-            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.AutoScroll = true;
-            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(206)))), ((int)(((byte)(241)))), ((int)(((byte)(158)))));
-            this.ClientSize = new System.Drawing.Size(240, 294);
-            this.Controls.Add(this.txtMsj);
-            this.Controls.Add(this.btnHayir);
-            this.Controls.Add(this.btnTamam);
-            this.Controls.Add(this.btnEvet);
-            this.Controls.Add(this.pictureBox1);
-            this.KeyPreview = true;
-            this.Name = "frmMessagaBox";
-            this.Text = "                 KULLANICI BİLGİSİ";
-            this.Load += new System.EventHandler(this.frmMessagaBox_Load);
-            this.ResumeLayout(false);
-        }
-
-        #endregion
     }
 }

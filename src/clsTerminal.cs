@@ -266,13 +266,13 @@ namespace QUADETOR
             return ret.ToString();
         }
 
-        public static string DeviceName()
+        public static string DeviceID()
         {
             //Return the Device ID
             return GetDeviceID();
         }
 
-        public static string DeviceID()
+        public static string DeviceName()
         {
             //Return the macine name
             return Dns.GetHostName();

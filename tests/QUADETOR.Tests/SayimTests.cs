@@ -29,7 +29,7 @@ namespace QUADETOR.Tests
 
         static Action<Form> Ara(string barkod)
         {
-            return f => { Yaz(f, "txtBoy", barkod); Tikla(f, "btnAra"); };
+            return f => { Yaz(f, "txtBarkod", barkod); Tikla(f, "btnAra"); };
         }
 
         static void YeniSayim(int id, DateTime tarih, int saat, int depo, bool saatiGelmedenSayilamasin)

@@ -7,7 +7,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
         private int _birimID;
 
         private string _kalite;
-        private string _romsisKodu;
+        private string _tormevioKodu;
         private string _tedarikci;
         private string _mensei;
         private string _sekil;
@@ -43,8 +43,8 @@ namespace QUADETOR._DepoSayim.YeniSayim
 
         public string TormevioKodu
         {
-            get { return _romsisKodu; }
-            set { _romsisKodu = value; }
+            get { return _tormevioKodu; }
+            set { _tormevioKodu = value; }
         }
 
         public string Tedarikci

@@ -100,27 +100,27 @@ namespace QUADETOR._DepoSayim.YeniSayim
             }
 
         }
-        void UrunGetir(string p)
+        void UrunGetir(string barkod)
         {
             BarkodKapatici();
-            switch (clsSayim.Instance.GelenBarkod(p))
+            switch (clsSayim.Instance.GelenBarkod(barkod))
             {
                 case clsSayim.BarkodTipi.Urun:
                     //Önce barkodun Sayıma uygun olup olmadığı kontrol edilip, uygun ise sayıma devam edilir.
-                    if (clsSayim.Instance.SayimaUygun(_SayimID, clsSayim.Instance.UrunIDGetir(p)))
+                    if (clsSayim.Instance.SayimaUygun(_SayimID, clsSayim.Instance.UrunIDGetir(barkod)))
                     {
-                        switch (clsSayim.Instance.UrunSeriLotTipi(p))
+                        switch (clsSayim.Instance.UrunSeriLotTipi(barkod))
                         {
                             case clsSayim.SerilotTipi.SeriLotlu:
                                 frmOkutulanLotluUrun frmyeni = new frmOkutulanLotluUrun();
-                                frmyeni.OkutulanBarkod = p;
+                                frmyeni.OkutulanBarkod = barkod;
                                 frmyeni._SayimID = _SayimID;
                                 frmyeni.ShowDialog();
                                 frmyeni.Dispose();
                                 break;
                             case clsSayim.SerilotTipi.SeriLotsuz:
                                 frmOkutulanUrun frmYeni2 = new frmOkutulanUrun();
-                                frmYeni2.OkutulanBarkod = p;
+                                frmYeni2.OkutulanBarkod = barkod;
                                 frmYeni2._SayimID = _SayimID;
                                 frmYeni2.ShowDialog();
                                 frmYeni2.Dispose();
@@ -132,10 +132,10 @@ namespace QUADETOR._DepoSayim.YeniSayim
                     break;
                 case clsSayim.BarkodTipi.Lot:
                     //Önce barkodun Sayıma uygun olup olmadığı kontrol edilip, uygun ise sayıma devam edilir.
-                    if (clsSayim.Instance.SayimaUygun(_SayimID, clsSayim.Instance.UrunLotundanUrunIDGetir(p)))
+                    if (clsSayim.Instance.SayimaUygun(_SayimID, clsSayim.Instance.UrunLotundanUrunIDGetir(barkod)))
                     {
                         frmOkutulanLotluUrun frmyeni = new frmOkutulanLotluUrun();
-                        frmyeni.OkutulanBarkod = p;
+                        frmyeni.OkutulanBarkod = barkod;
                         frmyeni._LotNumarasindanGeliyor = true;
                         frmyeni._SayimID = _SayimID;
                         frmyeni.ShowDialog();
@@ -145,7 +145,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
                         new frmMessagaBox(frmMessagaBox.gelisTipi.Uyari, "Okutulan ürün sayım listesi içinde yer almıyor.").ShowDialog();
                     break;
                 case clsSayim.BarkodTipi.Tanimsiz:
-                    new frmMessagaBox(frmMessagaBox.gelisTipi.Uyari, string.Format("Okutulan barkod '{0}' ürün barkodu veya serilot barkodu değildir.", p)).ShowDialog();
+                    new frmMessagaBox(frmMessagaBox.gelisTipi.Uyari, string.Format("Okutulan barkod '{0}' ürün barkodu veya serilot barkodu değildir.", barkod)).ShowDialog();
                     break;
             }
             BarkodReferanslari();
@@ -163,7 +163,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
 
         private void btnAra_Click(object sender, EventArgs e)
         {
-            UrunGetir(txtBoy.Text);
+            UrunGetir(txtBarkod.Text);
         }
        
 
@@ -178,7 +178,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
             this.menuItem1 = new System.Windows.Forms.MenuItem();
             this.miKapat = new System.Windows.Forms.MenuItem();
             this.label1 = new System.Windows.Forms.Label();
-            this.txtBoy = new System.Windows.Forms.TextBox();
+            this.txtBarkod = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
             this.btnAra = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -206,14 +206,14 @@ namespace QUADETOR._DepoSayim.YeniSayim
             this.label1.Text = "BARKOD OKUTUNUZ";
             this.label1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
-            // txtBoy
+            // txtBarkod
             // 
-            this.txtBoy.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.txtBoy.Font = new System.Drawing.Font("Tahoma", 20F, System.Drawing.FontStyle.Regular);
-            this.txtBoy.Location = new System.Drawing.Point(3, 83);
-            this.txtBoy.Name = "txtBoy";
-            this.txtBoy.Size = new System.Drawing.Size(234, 39);
-            this.txtBoy.TabIndex = 5;
+            this.txtBarkod.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.txtBarkod.Font = new System.Drawing.Font("Tahoma", 20F, System.Drawing.FontStyle.Regular);
+            this.txtBarkod.Location = new System.Drawing.Point(3, 83);
+            this.txtBarkod.Name = "txtBarkod";
+            this.txtBarkod.Size = new System.Drawing.Size(234, 39);
+            this.txtBarkod.TabIndex = 5;
             // 
             // label5
             // 
@@ -241,7 +241,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.ControlBox = false;
             this.Controls.Add(this.btnAra);
-            this.Controls.Add(this.txtBoy);
+            this.Controls.Add(this.txtBarkod);
             this.Controls.Add(this.label5);
             this.Controls.Add(this.label1);
             this.Menu = this.mainMenu1;
@@ -258,7 +258,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
         private System.Windows.Forms.MenuItem menuItem1;
         private System.Windows.Forms.MenuItem miKapat;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TextBox txtBoy;
+        private System.Windows.Forms.TextBox txtBarkod;
         private System.Windows.Forms.Label label5;
         private Button btnAra;
     }

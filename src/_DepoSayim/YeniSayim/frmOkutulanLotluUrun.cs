@@ -326,9 +326,9 @@ namespace QUADETOR._DepoSayim.YeniSayim
             txtLotNo.SelectAll();
             txtLotNo.Focus();
         }
-        private void UrunGetir(string p)
+        private void UrunGetir(string lotNo)
         {
-            txtLotNo.Text = p;
+            txtLotNo.Text = lotNo;
             MiktarGetir();
             txtMiktar.Focus();
         }

@@ -45,29 +45,29 @@ namespace QUADETOR._DepoSayim.YeniSayim
                 return;
             }
 
-            frmEkBilgiler EkNe = new frmEkBilgiler();
-            EkNe._Sekil = frm.Secilen;
-            EkNe._Kalite = frm2.Secilen;
-            EkNe._SayimID = _SayimID;
-            EkNe.TipSecimi = frmEkBilgiler.EkTip.CapKalinlik;
-            EkNe.ShowDialog();
+            frmEkBilgiler frmCapKalinlik = new frmEkBilgiler();
+            frmCapKalinlik._Sekil = frm.Secilen;
+            frmCapKalinlik._Kalite = frm2.Secilen;
+            frmCapKalinlik._SayimID = _SayimID;
+            frmCapKalinlik.TipSecimi = frmEkBilgiler.EkTip.CapKalinlik;
+            frmCapKalinlik.ShowDialog();
 
-            frmEkBilgiler EkBlgs = new frmEkBilgiler();
-            EkBlgs._Sekil = frm.Secilen;
-            EkBlgs._Kalite = frm2.Secilen;
-            EkBlgs._SayimID = _SayimID;
-            EkBlgs.TipSecimi = frmEkBilgiler.EkTip.EnEt;
-            EkBlgs.CapKalinlik = EkNe.Secilen;
-            EkBlgs.ShowDialog();
+            frmEkBilgiler frmEnEt = new frmEkBilgiler();
+            frmEnEt._Sekil = frm.Secilen;
+            frmEnEt._Kalite = frm2.Secilen;
+            frmEnEt._SayimID = _SayimID;
+            frmEnEt.TipSecimi = frmEkBilgiler.EkTip.EnEt;
+            frmEnEt.CapKalinlik = frmCapKalinlik.Secilen;
+            frmEnEt.ShowDialog();
 
-            frmUrunListesi ana = new frmUrunListesi();
-            ana._Sekil = frm.Secilen;
-            ana._Kalite = frm2.Secilen;
-            ana.TipSecimi = frmEkBilgiler.EkTip.EnEt;
-            ana.CapKalinlik = EkNe.Secilen;
-            ana.EnEt = EkBlgs.Secilen;
-            ana._SayimID = _SayimID;
-            ana.ShowDialog();
+            frmUrunListesi frmUrunler = new frmUrunListesi();
+            frmUrunler._Sekil = frm.Secilen;
+            frmUrunler._Kalite = frm2.Secilen;
+            frmUrunler.TipSecimi = frmEkBilgiler.EkTip.EnEt;
+            frmUrunler.CapKalinlik = frmCapKalinlik.Secilen;
+            frmUrunler.EnEt = frmEnEt.Secilen;
+            frmUrunler._SayimID = _SayimID;
+            frmUrunler.ShowDialog();
         }
 
         private void miKapat_Click(object sender, EventArgs e)

@@ -15,9 +15,9 @@ namespace QUADETOR
         const int ERROR_NOT_SUPPORTED = 50;
         const int ERROR_INSUFFICIENT_BUFFER = 122;
 
-        static int METHOD_BUFFERED = (int)0;
-        static int FILE_ANY_ACCESS = (int)0;
-        static int FILE_DEVICE_HAL = (int)0x101;
+        static int METHOD_BUFFERED = 0;
+        static int FILE_ANY_ACCESS = 0;
+        static int FILE_DEVICE_HAL = 0x101;
         static int IOCTL_HAL_GET_DEVICEID = (FILE_DEVICE_HAL << 16) |
                                             (FILE_ANY_ACCESS << 14) |
                                             (21 << 2) |
@@ -124,8 +124,7 @@ namespace QUADETOR
             }
             catch (Exception ex)
             {
-                string bilgi = ex.Message;
-                bilgi = strx = ex.StackTrace;
+                strx = ex.StackTrace;
                 d = -1;
             }
             finally

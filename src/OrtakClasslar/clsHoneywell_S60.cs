@@ -4,8 +4,7 @@ using HSM.Embedded.Decoding;
 
 namespace QUADETOR.OrtakClasslar
 {
-    internal sealed class
-clsHoneywell_S60
+    internal sealed class clsHoneywell_S60
     {
         static clsHoneywell_S60 __ornek;
         static object __kilit = new object();
@@ -40,9 +39,8 @@ clsHoneywell_S60
                 okuyucu.EnableSymbology(SymbologyConfigurator.Symbologies.All, true);
                 return true;
             }
-            catch (Exception hata)
+            catch (Exception)
             {
-                string o = hata.Message;
                 return false;
             }
         }

@@ -28,13 +28,13 @@ namespace QUADETOR._DepoSayim.YeniSayim
         }
         void BarkodReferanslari()
         {
-            if (clsTools.BarkodOkuyucu == 0)
+            if (clsTools.BarkodOkuyucu == (int)clsTools.BarkodTipi.Honeywell_Scanpal)
             {
                 Barkod = new DecodeComponent();
                 clsHoneywell_S60.Instance.barkodAyarlayici(Barkod);
                 Barkod.DecodeEvent += new DecodeComponent.DecodeEventHandler(decodeComponent1_DecodeEvent);
             }
-            if (clsTools.BarkodOkuyucu == 1)
+            if (clsTools.BarkodOkuyucu == (int)clsTools.BarkodTipi.Intermec)
             {
                 clsIntermec.Instance.barkodAyarlayici(out bcr);
                 bcr.BarcodeRead += new Intermec.DataCollection.BarcodeReadEventHandler(bcr_BarcodeRead);
@@ -88,12 +88,12 @@ namespace QUADETOR._DepoSayim.YeniSayim
         }
         void BarkodKapatici()
         {
-            if (clsTools.BarkodOkuyucu == 0)
+            if (clsTools.BarkodOkuyucu == (int)clsTools.BarkodTipi.Honeywell_Scanpal)
             {
                 Barkod.DecodeEvent -= new DecodeComponent.DecodeEventHandler(decodeComponent1_DecodeEvent);
                 clsHoneywell_S60.Instance.barkodKapatici(Barkod);
             }
-            if (clsTools.BarkodOkuyucu == 1)
+            if (clsTools.BarkodOkuyucu == (int)clsTools.BarkodTipi.Intermec)
             {
                 bcr.BarcodeRead -= new Intermec.DataCollection.BarcodeReadEventHandler(bcr_BarcodeRead);
                 clsIntermec.Instance.barkodKapatici(bcr);

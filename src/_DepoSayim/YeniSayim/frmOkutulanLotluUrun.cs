@@ -415,7 +415,7 @@ namespace QUADETOR._DepoSayim.YeniSayim
         {
             Random rand = new Random();
             string lot;
-            DateTime simdi = DateTime.Now;
+            DateTime simdi;
             do
             {
                 simdi = DateTime.Now;

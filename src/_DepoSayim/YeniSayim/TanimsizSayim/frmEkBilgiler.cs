@@ -71,7 +71,6 @@ namespace QUADETOR._DepoSayim.YeniSayim.TanimsizSayim
             DataGridTableStyle CSType = new DataGridTableStyle();
             CSType.MappingName = _dt.TableName;
 
-            int _count = 0;
             foreach (DataColumn _d in _dt.Columns)
             {
                 DataGridTextBoxColumn txtCol = new DataGridTextBoxColumn();
@@ -79,7 +78,6 @@ namespace QUADETOR._DepoSayim.YeniSayim.TanimsizSayim
                 txtCol.HeaderText = _d.ColumnName;
                 txtCol.MappingName = _d.ColumnName;
                 CSType.GridColumnStyles.Add(txtCol);
-                _count++;
             }
 
             dataGrid1.TableStyles.Add(CSType);
